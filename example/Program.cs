@@ -16,8 +16,8 @@ public class Host
 	static readonly Dictionary<string, int> counts = new Dictionary<string, int> {
 		{ "Level_Lock_img", 10 }, { "Racing_Level_Lock_img", 5 }, { "Bus_Prices_Button", 5 }, { "Info_Panels", 6 },
 		{ "Passenger", 3 }, { "Doctors", 2 }, { "Camera_is", 1 }, { "S_Light", 3 }, { "Particle_Sys", 5 } };
-	// Each level's stops, tagged by the name's first word.
-	static readonly string [] stops = { "L1_stop1", "L1_stop2", "L1_stop2 (1)", "Petrol", "Accident_Stop", "Accident_Stop (1)", "Accident_Stop (2)", "Accident_Stop (3)", "Hospitel_Stop" };
+	// Each level's stops, tagged by the name up to its dash.
+	static readonly string [] stops = { "L1_stop1", "L1_stop2", "L1_stop2-2", "Petrol-pump", "Accident_Stop", "Accident_Stop-2", "Accident_Stop-3", "Accident_Stop-4", "Hospitel_Stop" };
 	static readonly Type [] levelScripts = { typeof (Timer), typeof (Panel_Handler), typeof (Horn_sound), typeof (Setting_Contorl), typeof (Slider_Fun),
 		typeof (new_Game_Paly_Bg_Script), typeof (fade_out), typeof (Red_Light_On), typeof (signel_Light), typeof (Camera_Active), typeof (Camera_Behavior),
 		typeof (Deactive), typeof (Destor_Imgae), typeof (Stop_Active), typeof (Arrow_Move), typeof (Stop_Script), typeof (Stop_Script2), typeof (Signel_distance) };
@@ -53,7 +53,7 @@ public class Host
 			case "exit": Contact ("OnTriggerExit", a [1], a [2], 1); break;
 			case "hit": Contact ("OnCollisionEnter", a [1], a [2], 1); break;
 			case "drag": Gesture (new [] { new Vector2 (number (1), number (2)) }, new [] { new Vector2 (number (3), number (4)) }); break;
-			case "pinch": Gesture (new [] { new Vector2 (860, 540), new Vector2 (1060, 540) }, new [] { new Vector2 (860 - number (1) / 2, 540), new Vector2 (1060 + number (1) / 2, 540) }); break;
+			case "pinch": Gesture (new [] { new Vector2 (660, 540), new Vector2 (1260, 540) }, new [] { new Vector2 (660 - number (1) / 2, 540), new Vector2 (1260 + number (1) / 2, 540) }); break;
 			case "show": Show (); break;
 			case "quit": quit = true; break;
 			default: Console.WriteLine ("Unknown command: " + line); break;
@@ -150,7 +150,7 @@ public class Host
 		(game.L_8_Pos = Hide (Add ("L_8_Pos", null))).transform.position = new Vector3 (0, 0, 800);
 		game.Levels_ = Range (11, i => Hide (Add ("Levels_" + i, null)));
 		for (int i = 1; i <= 10; i++)
-			foreach (var stop in stops) Add (stop, game.Levels_ [i], typeof (Collider), typeof (bl_MiniMapItem)).tag = stop.Split (' ') [0];
+			foreach (var stop in stops) Add (stop, game.Levels_ [i], typeof (Collider), typeof (bl_MiniMapItem)).tag = stop.Split ('-') [0];
 		game.Racing_Levels_ = Range (6, i => Hide (Add ("Racing_Levels_" + i, null)));
 		for (int i = 1; i <= 5; i++) {
 			Add ("Finish", game.Racing_Levels_ [i], typeof (Collider), typeof (Racing_Completion));
