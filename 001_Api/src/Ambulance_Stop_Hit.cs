@@ -145,19 +145,8 @@ public class Ambulance_Stop_Hit : MonoBehaviour {
 		else if ((PlayerPrefs.GetInt ("Level_is") == 7) || (PlayerPrefs.GetInt ("Level_is") == 8) || (PlayerPrefs.GetInt ("Level_is") == 9) || (PlayerPrefs.GetInt ("Level_is") == 10)) {
 			if (pick == 2) {
 
-				// The else-if chain raises the saved progress by at most one step and never lowers
-				// it. For example, 8 becomes 9.
-				if(PlayerPrefs.GetInt("num_Of_Level_Comp")<7){
-					PlayerPrefs.SetInt("num_Of_Level_Comp",7);
-				}
-				else if(PlayerPrefs.GetInt("num_Of_Level_Comp")<8){
-					PlayerPrefs.SetInt("num_Of_Level_Comp",8);
-				}
-				else if(PlayerPrefs.GetInt("num_Of_Level_Comp")<9){
-					PlayerPrefs.SetInt("num_Of_Level_Comp",9);
-				}
-				else if(PlayerPrefs.GetInt("num_Of_Level_Comp")<10){
-					PlayerPrefs.SetInt("num_Of_Level_Comp",10);
+				if(PlayerPrefs.GetInt("num_Of_Level_Comp")<PlayerPrefs.GetInt("Level_is")){
+					PlayerPrefs.SetInt("num_Of_Level_Comp",PlayerPrefs.GetInt("Level_is"));
 				}
 
 				PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash")+500);
@@ -166,20 +155,8 @@ public class Ambulance_Stop_Hit : MonoBehaviour {
 			pick++;
 		}
 		else{
-			if(PlayerPrefs.GetInt("num_Of_Level_Comp")<1){
-				PlayerPrefs.SetInt("num_Of_Level_Comp",1);
-			}
-			else if(PlayerPrefs.GetInt("num_Of_Level_Comp")<2){
-				PlayerPrefs.SetInt("num_Of_Level_Comp",2);
-			}
-			else if(PlayerPrefs.GetInt("num_Of_Level_Comp")<3){
-				PlayerPrefs.SetInt("num_Of_Level_Comp",3);
-			}
-			else if(PlayerPrefs.GetInt("num_Of_Level_Comp")<4){
-				PlayerPrefs.SetInt("num_Of_Level_Comp",4);
-			}
-			else if(PlayerPrefs.GetInt("num_Of_Level_Comp")<5){
-				PlayerPrefs.SetInt("num_Of_Level_Comp",5);
+			if(PlayerPrefs.GetInt("num_Of_Level_Comp")<PlayerPrefs.GetInt("Level_is")){
+				PlayerPrefs.SetInt("num_Of_Level_Comp",PlayerPrefs.GetInt("Level_is"));
 			}
 			PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash")+500);
 			Panel_Handler.Panel_Handler_obj.Comp_fun();

@@ -42,6 +42,8 @@ public class Gmae_Palye : MonoBehaviour {
 		PlayerPrefs.SetInt ("Stop_Late",0);
 
 		PlayerPrefs.SetInt ("Mistake",0);
+		// The stops of the level turned on above; Fine_On_hit_Other counts them down to 0.
+		PlayerPrefs.SetInt ("Number_Of_Stop", GameObject.FindGameObjectsWithTag ("L1_stop1").Length + GameObject.FindGameObjectsWithTag ("L1_stop2").Length);
 		// Clearing the flag lets the next menu scene start its music again.
 		Game_Paly_Bg_Script.Instance = false;
 

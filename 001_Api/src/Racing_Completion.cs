@@ -58,13 +58,12 @@ public class Racing_Completion : MonoBehaviour
 		if (PlayerPrefs.GetInt ("Rac_Level_is") == 2 && PlayerPrefs.GetInt ("Racing_num_Of_Level_Comp") < 2) {
 			PlayerPrefs.SetInt ("Racing_num_Of_Level_Comp", 2);
 		}
-		// Level 3 stores 4 and level 4 stores 5, so those counts run one above the level number.
 		if (PlayerPrefs.GetInt ("Rac_Level_is") == 3 && PlayerPrefs.GetInt ("Racing_num_Of_Level_Comp") < 3) {
-			PlayerPrefs.SetInt ("Racing_num_Of_Level_Comp", 4);
+			PlayerPrefs.SetInt ("Racing_num_Of_Level_Comp", 3);
 		}
 
 		if (PlayerPrefs.GetInt ("Rac_Level_is") == 4 && PlayerPrefs.GetInt ("Racing_num_Of_Level_Comp") < 4) {
-			PlayerPrefs.SetInt ("Racing_num_Of_Level_Comp", 5);
+			PlayerPrefs.SetInt ("Racing_num_Of_Level_Comp", 4);
 		}
 	}
 	// Update is called once per frame

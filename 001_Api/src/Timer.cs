@@ -16,8 +16,7 @@ public class Timer : MonoBehaviour
 	{
 		time_obj = this;
 		// Applies only to non-race levels. A saved time wins; otherwise the default runs from 60 s
-		// for level 1 to 350 s for level 10. Unknown levels leave it at 0, which fails on the
-		// first frame.
+		// for level 1 to 350 s for level 10. Free mode and races leave it at 0 and never fail.
 		if (PlayerPrefs.GetInt ("Rac_Level_is") == 0) {
 			if (PlayerPrefs.GetInt ("Level_is") == 1) {
 				Current_Time = PlayerPrefs.GetFloat ("Time_Is_this", 60);
@@ -61,7 +60,7 @@ public class Timer : MonoBehaviour
 						// ones.
 						Current_Time = Current_Time - Time.deltaTime / 2;
 						Time_Is.text = "" + Mathf.RoundToInt (Current_Time)+" s";
-				} else {
+				} else if (PlayerPrefs.GetInt ("Free_mode") != 1 && PlayerPrefs.GetInt ("Rac_Level_is") < 1) {
 			print ("Fail here");
 						// Called again every frame once the time reaches zero.
 						Panel_Handler_.FAil_Fun ();

@@ -116,6 +116,7 @@ public class New_Touch_Rotaing : MonoBehaviour
         else
             x = x - 0.25f;
 
+        target_Temp = target;
         if (target_Temp)
         {
             distanceCurrent -= Input.GetAxis("Mouse ScrollWheel") * scrollSpeed;
