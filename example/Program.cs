@@ -123,7 +123,7 @@ public class Host
 		Console.WriteLine ("Saved: " + string.Join (", ", Engine.SavedPrefs.Select (p => p.Key + "=" + p.Value)));
 	}
 
-	// The scenes' objects, as shared/gaps.md §4 lays them out; the fields left empty are filled by Wire.
+	// The scenes' objects, laid out as the scripts look them up; the fields left empty are filled by Wire.
 	static void Build (string scene)
 	{
 		if (scene == "RCC_Game_Main_menu") {
