@@ -80,6 +80,7 @@ public class Host
 	void Contact (string message, string a, string b, int steps)
 	{
 		GameObject first = Named (a), second = Named (b);
+		if (!first || !second) Console.WriteLine ("No active object named " + (first ? b : a));
 		for (int i = 0; i < steps && first && second && first.activeInHierarchy && second.activeInHierarchy; i++) {
 			Send (first, message, second);
 			Send (second, message, first);
@@ -95,9 +96,7 @@ public class Host
 
 	static GameObject Named (string name)
 	{
-		var found = name == "Player" ? GameObject.FindGameObjectWithTag ("Player") : GameObject.Find (name);
-		if (!found) Console.WriteLine ("No active object named " + name);
-		return found;
+		return name == "Player" ? GameObject.FindGameObjectWithTag ("Player") : GameObject.Find (name);
 	}
 
 	// Fingers moving in ten frames from their first points to their last, then lifted.

@@ -244,6 +244,9 @@ public class JobTests
 	public void Job12_BusRoute_PicksUp_DropsOff_AndCompletesTheLevel ()
 	{
 		var host = Play.Level (("Level_is", 4));
+		host.Do ("stay Player L1_stop2 201", "exit Player L1_stop2");
+		Assert.Equal (3, Play.Pref ("Number_Of_Stop"));
+		Assert.Equal (0, Play.Pref ("Pessagners"));
 		host.Do ("hit Player Other_Car", "hit Player Other_Car");
 		Assert.Equal (2, Play.Pref ("Mistake"));
 		Assert.True (Play.Shown ("Emoji_number2"));

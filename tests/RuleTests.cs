@@ -44,12 +44,9 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void DropBeforePickUp_DoesNothing_AndHitsPastThreeKeepTheThirdFace ()
+	public void Hits_PastThreeKeepCountingMistakes_UnderTheThirdFace ()
 	{
 		var host = Play.Level (("Level_is", 4));
-		host.Do ("stay Player L1_stop2 201");
-		Assert.Equal (3, Play.Pref ("Number_Of_Stop"));
-		Assert.Equal (0, Play.Pref ("Pessagners"));
 		host.Do ("hit Player Other_Car", "hit Player Other_Car", "hit Player Other_Car", "hit Player Other_Car");
 		Assert.Equal (4, Play.Pref ("Mistake"));
 		Assert.True (Play.Shown ("Emoji_number3"));
