@@ -86,6 +86,7 @@ namespace UnityEngine
 				Object.DestroyImmediate (d.obj);
 			}
 			if (pending != null) LoadNow ();
+			PlayerPrefs.Save ();
 		}
 
 		static bool Runs (Behaviour b) { return b && b.enabled && b.gameObject.activeInHierarchy; }
@@ -159,6 +160,7 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, object> store;
+		static bool changed;
 
 		static Dictionary<string, object> Data {
 			get {
@@ -173,16 +175,19 @@ namespace UnityEngine
 
 		static string FilePath { get { return Environment.GetEnvironmentVariable ("PLAYERPREFS_FILE") ?? Path.Combine (Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData), "UnityStandIn", "PlayerPrefs.txt"); } }
 
-		static void Save ()
+		// Written once a frame, when something changed.
+		internal static void Save ()
 		{
+			if (!changed) return;
+			changed = false;
 			Directory.CreateDirectory (Path.GetDirectoryName (Path.GetFullPath (FilePath)));
 			File.WriteAllLines (FilePath, Data.Select (p => p.Key + "\t" + (p.Value is float ? "f" : "i") + "\t" + Convert.ToString (p.Value, CultureInfo.InvariantCulture)));
 		}
 
 		public static int GetInt (string key, int defaultValue = 0) { return Data.TryGetValue (key, out var v) && v is int i ? i : defaultValue; }
 		public static float GetFloat (string key, float defaultValue) { return Data.TryGetValue (key, out var v) && v is float f ? f : defaultValue; }
-		public static void SetInt (string key, int value) { Data [key] = value; Save (); }
-		public static void DeleteAll () { Data.Clear (); Save (); }
+		public static void SetInt (string key, int value) { Data [key] = value; changed = true; }
+		public static void DeleteAll () { Data.Clear (); changed = true; }
 		internal static IEnumerable<KeyValuePair<string, object>> All { get { return Data.OrderBy (p => p.Key); } }
 	}
 

@@ -71,7 +71,7 @@ namespace UnityEngine
 		// Awake once, when first active, then OnEnable on each activation, down the hierarchy.
 		static void Wake (GameObject go)
 		{
-			foreach (var c in go.components.ToArray ()) c.Wake ();
+			go.Wake ();
 			foreach (var child in go.transform.children.ToArray ())
 				if (child.gameObject.activeSelf) Wake (child.gameObject);
 		}
