@@ -61,7 +61,7 @@ namespace UnityEngine
 		public static IEnumerable<KeyValuePair<string, object>> SavedPrefs { get { return PlayerPrefs.All; } }
 
 		/// <summary>Runs one frame: Start, Update, LateUpdate, due Invokes and coroutines, due
-		/// Destroys, then a pending scene load.</summary>
+		/// Destroys, a pending scene load, then the saving of changed preferences.</summary>
 		public static void Frame (float seconds = 0.02f)
 		{
 			frameCount++;
