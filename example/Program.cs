@@ -201,9 +201,7 @@ public class Host
 	{
 		if (type == typeof (GameObject)) return Hide (Add (name, owner));
 		if (typeof (MonoBehaviour).IsAssignableFrom (type)) {
-			for (var t = owner.transform; t != null; t = t.parent)
-				if (t.gameObject.GetComponent (type) is Component mine) return mine;
-			return Engine.Objects.Select (g => g.GetComponent (type)).FirstOrDefault (c => c != null) ?? Add (name, owner, type).GetComponent (type);
+			return owner.GetComponentInParent (type) ?? Engine.Objects.Select (g => g.GetComponent (type)).FirstOrDefault (c => c != null) ?? Add (name, owner, type).GetComponent (type);
 		}
 		if (typeof (Component).IsAssignableFrom (type)) return Add (name, owner, type == typeof (Transform) ? new Type [0] : new [] { type }).GetComponent (type);
 		var made = (UnityEngine.Object)Activator.CreateInstance (type);

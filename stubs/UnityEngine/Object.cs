@@ -79,11 +79,13 @@ namespace UnityEngine
 		internal void Wake () { foreach (var c in components.ToArray ()) c.Wake (); }
 
 		public T GetComponent<T> () { return components.OfType<T> ().FirstOrDefault (); }
-		public T GetComponentInParent<T> ()
+		public T GetComponentInParent<T> () { return (T)(object)GetComponentInParent (typeof (T)); }
+
+		public Component GetComponentInParent (Type type)
 		{
 			for (var t = transform; t != null; t = t.parent)
-				if (t.gameObject.GetComponent<T> () is T found) return found;
-			return default (T);
+				if (t.gameObject.GetComponent (type) is Component found) return found;
+			return null;
 		}
 
 		public Component GetComponent (Type type) { return components.FirstOrDefault (type.IsInstanceOfType); }
