@@ -29,7 +29,6 @@ namespace UnityEngine
 		{
 			if (!obj) return;
 			obj.destroyed = true;
-			if (obj is Component c) c.gameObject.components.Remove (c);
 			if (obj is GameObject g) {
 				GameObject.all.Remove (g);
 				g.transform.parent = null;
