@@ -205,6 +205,8 @@ public class JobTests
 		Assert.False (Play.Shown ("Particle_Sys_0"));
 		Assert.True (Play.Shown ("Level_5_traffic_1"));
 		Assert.False (Play.Shown ("Level_5_traffic_0"));
+		Play.Level (("Level_is", 6));
+		Assert.True (Play.Shown ("Level_5_traffic_2"));
 	}
 
 	[Fact]
@@ -386,6 +388,10 @@ public class JobTests
 		Assert.False (Play.Shown ("HeadLightMain"));
 		Assert.False (car.GetComponent<AudioSource> ().isPlaying);
 		Assert.True (car.GetComponent<Animation> ().isPlaying);
+
+		host.Do ("enter AI_Car Player", "exit AI_Car Player", "wait 5", "enter AI_Car Player", "wait 5.2");
+		Assert.Equal (0, agent.speed);
+		Assert.True (Play.Shown ("HeadLightMain"));
 	}
 
 	[Fact]
@@ -488,6 +494,11 @@ public class JobTests
 		Assert.False (Play.Shown ("Camera_Behavior"));
 		host.Do ("wait 5");
 		Assert.True (Play.Shown ("Stop_Active"));
+
+		host = Play.Level (("Level_is", 1));
+		Play.Obj ("Image_Behavior").SetActive (false);
+		host.Do ("wait 5.1");
+		Assert.False (Play.Shown ("Camera_Behavior"));
 	}
 
 	[Fact]

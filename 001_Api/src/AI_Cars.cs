@@ -72,6 +72,7 @@ public class AI_Cars : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter(Collider other){
 		if (other.tag == "Player") {
+			CancelInvoke ("Run");
 			ms_agent.speed = 0f;
 			HeadLightMain.SetActive (true);
 			Ms_hornControl (true);

@@ -6,7 +6,7 @@ public class Camera_Behavior : MonoBehaviour {
 		Invoke ("Camera_In_Active", 5f);
 	}
 	void Camera_In_Active(){
-		if(GameObject.FindGameObjectWithTag("Image_Behavior").activeInHierarchy ==true){
+		if(GameObject.FindGameObjectWithTag("Image_Behavior") != null){
 			GameObject.FindGameObjectWithTag("Image_Behavior").SetActive(false);
 		}
 		gameObject.SetActive (false);

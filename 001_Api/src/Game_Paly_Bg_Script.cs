@@ -17,6 +17,7 @@ public class Game_Paly_Bg_Script : MonoBehaviour {
 		if (Instance) 
 		{
 			DestroyImmediate (this.gameObject);
+			return;
 		}
 		audio.Play ();
 		Instance = true;

@@ -62,6 +62,9 @@ public class Setting_Contorl : MonoBehaviour
 	
 	public void Steering ()
 	{
+		steering_Var = true;
+		Tilt_Var = false;
+		Button_var = false;
 		// Both steering flags are set before Set_Controle, so the controller applies a consistent
 		// mode.
 		RCCCarControllerV2.Rcc_car.steeringWheelControl = true;

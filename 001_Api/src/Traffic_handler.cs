@@ -33,7 +33,7 @@ public class Traffic_handler : MonoBehaviour {
 		}
 		else if(PlayerPrefs.GetInt("Level_is") == 6)
 		{
-			Level_5_traffic[2].SetActive(false);
+			Level_5_traffic[2].SetActive(true);
 		}
 		else if(PlayerPrefs.GetInt("Level_is") == 7)
 		{
