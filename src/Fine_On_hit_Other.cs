@@ -270,40 +270,40 @@ public class Fine_On_hit_Other : MonoBehaviour {
 	/// </summary>
 	void Calculation_Time()
 	{
-		int temp_time_0;
+		int start_time;
 		// A stored 0 means no leg has started yet, so the value falls back to Time_Is_this. A
 		// negative value is replaced by the current time, which makes the difference 0 and gives
 		// the full +30.
 		if (PlayerPrefs.GetInt ("Start_ing_time_IS") == 0) 
 		{
-			temp_time_0 = PlayerPrefs.GetInt ("Time_Is_this");
+			start_time = PlayerPrefs.GetInt ("Time_Is_this");
 		} 
 		else if (PlayerPrefs.GetInt ("Start_ing_time_IS") < 0) 
 		{
-			temp_time_0 = (int)Timer.time_obj.Current_Time;
+			start_time = (int)Timer.time_obj.Current_Time;
 		} 
 		else 
 		{
-			temp_time_0 = PlayerPrefs.GetInt ("Start_ing_time_IS");
+			start_time = PlayerPrefs.GetInt ("Start_ing_time_IS");
 		}
-		int temp_time_3 = (int)Timer.time_obj.Current_Time;
+		int current_time = (int)Timer.time_obj.Current_Time;
 
-		if (temp_time_0 >= 0) 
+		if (start_time >= 0) 
 		{
-			int temp_3 = temp_time_0 - temp_time_3;
-			if (temp_3 < 30) 
+			int time_taken = start_time - current_time;
+			if (time_taken < 30) 
 			{
-				int temp_5 = 30 - temp_3;
-				for (int i = 0; i < temp_5; i++) 
+				int time_saved = 30 - time_taken;
+				for (int i = 0; i < time_saved; i++) 
 				{
 					PlayerPrefs.SetInt ("Extra_POINT", PlayerPrefs.GetInt ("Extra_POINT") + 1);
 					PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash") + 1);
 				}
 			}
-			if (temp_3 > 30)
+			if (time_taken > 30)
 			{
-				int temp_5 = temp_3 - 30;
-				for(int i=0 ; i<temp_5 ; i++)
+				int time_over = time_taken - 30;
+				for(int i=0 ; i<time_over ; i++)
 				{
 					PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash") - 1);
 					PlayerPrefs.SetInt ("Extra_POINT", PlayerPrefs.GetInt ("Extra_POINT") - 1);

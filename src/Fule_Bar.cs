@@ -86,7 +86,7 @@ public class Fule_Bar : MonoBehaviour {
 	/// <summary>
 	/// Invoked half a second after the car freezes, to show the fail screen.
 	/// </summary>
-	void Refill  () {
+	void Fail_Level () {
 		Panel_Handler.Panel_Handler_obj.FAil_Fun ();
 	}
 	
@@ -97,7 +97,7 @@ public class Fule_Bar : MonoBehaviour {
 				// dry.
 				if( PlayerPrefs.GetInt("Rac_Level_is") < 1 ){
 					gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
-					Invoke("Refill",0.5f);
+					Invoke("Fail_Level",0.5f);
 				}
 			}			
 		}

@@ -51,17 +51,17 @@ public class Gmae_Palye : MonoBehaviour {
 		if(PlayerPrefs.GetInt("Free_mode") == 1)
 		{
 			Level1_Instruct4.SetActive (true);
-			Invoke ("False_Indt",5f);
+			Invoke ("False_Instruct",5f);
 		}
 		else if(PlayerPrefs.GetInt("Rac_Level_is") != 0)
 		{
 			Level1_Instruct3.SetActive (true);
-			Invoke ("False_Indt",5f);
+			Invoke ("False_Instruct",5f);
 		}
 	
 	}
 
-	void False_Indt()
+	void False_Instruct()
 	{
 		Level1_Instruct.SetActive (false);
 		Level1_Instruct2.SetActive (false);

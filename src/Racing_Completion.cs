@@ -39,7 +39,7 @@ public class Racing_Completion : MonoBehaviour
 		// Any collider that is not tagged Player, such as a rival bus, reports a failed race.
 		if (col.GetComponent<Collider> ().tag == "Player") {
 			panel_handler_Obj.Racc_Comp_fun ();
-			Compolete_Race ();   
+			Complete_Race ();   
 		
 		} else {
 			panel_handler_Obj.Rac_FAil_Fun ();
@@ -49,7 +49,7 @@ public class Racing_Completion : MonoBehaviour
 	/// Always adds 500 cash, then raises the completed-level count only upward, so replaying an
 	/// earlier level never lowers it.
 	/// </summary>
-	void Compolete_Race ()
+	void Complete_Race ()
 	{
 		PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash") + 500);
 		if (PlayerPrefs.GetInt ("Rac_Level_is") == 1 && PlayerPrefs.GetInt ("Racing_num_Of_Level_Comp") < 1) {

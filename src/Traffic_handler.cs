@@ -5,11 +5,11 @@ public class Traffic_handler : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Every group starts off, so each branch below only switches on the groups it needs.
-		Level_5_traffic_Fasle();
+		Level_5_traffic_False();
 		// A nonzero race level hides the whole traffic parent and skips all other modes.
 		if(PlayerPrefs.GetInt("Rac_Level_is") != 0)
 		{
-			Level_5_traffic_Fasle();
+			Level_5_traffic_False();
 			Parent_Traffic.SetActive(false);
 		}else
 		if(PlayerPrefs.GetInt("Free_mode") == 1)
@@ -52,7 +52,7 @@ public class Traffic_handler : MonoBehaviour {
 			Parent_Traffic.SetActive(true);
 		}
 	}
-	void Level_5_traffic_Fasle()
+	void Level_5_traffic_False()
 	{
 		for (int j = 0; j < Level_5_traffic.Length; j++)
 			Level_5_traffic [j].SetActive (false);

@@ -125,12 +125,12 @@ public class touchCamera : MonoBehaviour
 
                 // This is the current vector between the two touches, and the next line is the
                 // previous frame's.
-                Vector2 touchZeroPrevPos = touchZero.position - (touchOne.position);
-                Vector2 touchOnePrevPos = (touchZero.position - touchZero.deltaPosition) - ((touchOne.position - touchOne.deltaPosition));
+                Vector2 touchGap = touchZero.position - (touchOne.position);
+                Vector2 prevTouchGap = (touchZero.position - touchZero.deltaPosition) - ((touchOne.position - touchOne.deltaPosition));
 
                 // Spreading the fingers 100 px further apart moves the camera 1 unit closer,
                 // before the clamp to 10..15.
-                distanceCurrent -= (touchZeroPrevPos.magnitude - touchOnePrevPos.magnitude) / (100);
+                distanceCurrent -= (touchGap.magnitude - prevTouchGap.magnitude) / (100);
             }
 
             //clamp the distance between the max away and min distance
