@@ -75,7 +75,7 @@ public class Ambulance_Stop_Hit : MonoBehaviour {
 	/// </summary>
 	void OnTriggerStay(Collider col ){
 		if (Counter==200) {
-			if (col.GetComponent<Collider> ().tag == "Accident_Stop" && !Sit_Now) {
+			if (col.tag == "Accident_Stop" && !Sit_Now) {
 				Camera_fornt .SetActive(true);
 				Doctors[0].SetActive(true);
 				Doctors[1].SetActive(true);
@@ -95,7 +95,7 @@ public class Ambulance_Stop_Hit : MonoBehaviour {
 				Invoke("UnFreez", 1f);
 				Horn_sound.Horn_sound_obj .Accident_sound();
 			}
-			if (col.GetComponent<Collider> ().tag == "Hospitel_Stop" && Sit_Now) {
+			if (col.tag == "Hospitel_Stop" && Sit_Now) {
 				Player_Is =GameObject.FindGameObjectWithTag("Player");
 				print("Pesg_active");
 				Player_Is =GameObject.FindGameObjectWithTag("Player");
@@ -112,7 +112,7 @@ public class Ambulance_Stop_Hit : MonoBehaviour {
 				// completion needs several.
 				Invoke("complete", 3f);
 			}
-			if (col.GetComponent<Collider> ().tag == "L1_stop2" && Sit_Now) {
+			if (col.tag == "L1_stop2" && Sit_Now) {
 				Player_Is =GameObject.FindGameObjectWithTag("Player");
 				print("Pesg_active");
 				next_point.SetActive(true);

@@ -29,7 +29,7 @@ public class Camera_Envirorment : MonoBehaviour {
 		// These are independent checks, so free mode settings are overridden if Level_is also
 		// matches.
 		if(PlayerPrefs.GetInt("Level_is") == 5){	//For Snow
-			Particle_Sys[2].transform.gameObject.SetActive(true);
+			Particle_Sys[2].gameObject.SetActive(true);
 			Directional_light.GetComponent<Light>().intensity = 0.2f;
 			RenderSettings.skybox = could;
 		}
@@ -42,14 +42,14 @@ public class Camera_Envirorment : MonoBehaviour {
 			RenderSettings.skybox = could;
 		}
 		if(PlayerPrefs.GetInt("Level_is") == 6 ||PlayerPrefs.GetInt("Level_is") ==8 ){	//For Sky way and Flyover
-			Particle_Sys[0].transform.gameObject.SetActive(true);
+			Particle_Sys[0].gameObject.SetActive(true);
 			Directional_light.GetComponent<Light>().intensity = 0;
 			RenderSettings.skybox = could;
 		}
 		if(PlayerPrefs.GetInt("Level_is") == 7){	//For Ruind Skyway
 
 			Directional_light.GetComponent<Light>().intensity = 0;
-			Particle_Sys[2].transform.gameObject.SetActive(true);
+			Particle_Sys[2].gameObject.SetActive(true);
 			RenderSettings.skybox = Night;
 			// Ambient intensity is set only for levels 7, 9 and 10, and other levels keep the
 			// scene's value.
@@ -58,21 +58,21 @@ public class Camera_Envirorment : MonoBehaviour {
 		if(PlayerPrefs.GetInt("Level_is") == 9){
 
 			Directional_light.GetComponent<Light>().intensity = 0;
-			Particle_Sys[0].transform.gameObject.SetActive(true);
+			Particle_Sys[0].gameObject.SetActive(true);
 			RenderSettings.skybox = Night;
 			RenderSettings.ambientIntensity = 0.3f;
 		}
 		if(PlayerPrefs.GetInt("Level_is") == 10){
 
 			Directional_light.GetComponent<Light>().intensity = 0;
-			Particle_Sys[0].transform.gameObject.SetActive(true);
+			Particle_Sys[0].gameObject.SetActive(true);
 			RenderSettings.skybox = Night;
 			RenderSettings.ambientIntensity = 0.3f;
 		}
 	}
 	void All_Particle_false (){
 		for (int i =0 ; i < Particle_Sys.Length ; i ++){
-			Particle_Sys[i].transform.gameObject.SetActive(false);
+			Particle_Sys[i].gameObject.SetActive(false);
 		}
 	}
 

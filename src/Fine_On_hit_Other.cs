@@ -119,7 +119,7 @@ public class Fine_On_hit_Other : MonoBehaviour {
 		if (Counter == 200)
 		{
 
-			if (col.GetComponent<Collider>().tag == "Petrol") 
+			if (col.tag == "Petrol") 
 			{
 				Player_Is = GameObject.FindGameObjectWithTag ("Player");
 				Counter = 0; 
@@ -138,7 +138,7 @@ public class Fine_On_hit_Other : MonoBehaviour {
 
 
 
-			if(col.GetComponent<Collider>().tag == "L1_stop1")
+			if(col.tag == "L1_stop1")
 			{
 				print ("Pesg_active");
 				// This must run before the next line. Calculation_Time reads the previous leg's
@@ -167,7 +167,7 @@ public class Fine_On_hit_Other : MonoBehaviour {
 				Invoke ("UnFreez", 1f);
 			}
 			// The drop stop only counts after a pick-up stop has set pick_drop.
-			if(pick_drop && col.GetComponent<Collider>().tag == "L1_stop2")
+			if(pick_drop && col.tag == "L1_stop2")
 			{
 
 				Sit_Now = true;

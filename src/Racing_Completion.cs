@@ -37,7 +37,7 @@ public class Racing_Completion : MonoBehaviour
 	void OnTriggerEnter (Collider col)
 	{
 		// Any collider that is not tagged Player, such as a rival bus, reports a failed race.
-		if (col.GetComponent<Collider> ().tag == "Player") {
+		if (col.tag == "Player") {
 			panel_handler_Obj.Racc_Comp_fun ();
 			Complete_Race ();   
 		

@@ -13,7 +13,7 @@ public class Red_Light_On : MonoBehaviour
 
 	void OnTriggerEnter (Collider col)
 	{
-		if (col.GetComponent<Collider> ().gameObject.tag == "Player") {
+		if (col.gameObject.tag == "Player") {
 			Red_LIGHT.REd_On ();
 		}
 	}

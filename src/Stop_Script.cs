@@ -18,14 +18,14 @@ public class Stop_Script : MonoBehaviour
 	/// </summary>
 	void OnTriggerStay (Collider col)
 	{
-		if (col.GetComponent<Collider> ().gameObject.tag == "Player") {
+		if (col.gameObject.tag == "Player") {
 			f_Park = true;
 		}
 	}
 
 	void OnTriggerExit (Collider col)
 	{
-		if (col.GetComponent<Collider> ().gameObject.tag == "Player") {
+		if (col.gameObject.tag == "Player") {
 			f_Park = false;
 		}
 	}

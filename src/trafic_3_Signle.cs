@@ -37,13 +37,13 @@ public class trafic_3_Signle : MonoBehaviour {
 
 			void OnTriggerStay(Collider col)
 			{
-				if (col.GetComponent<Collider> ().gameObject.tag == "Player") {
+				if (col.gameObject.tag == "Player") {
 					// Once stops this after the first stay on red; only Start sets it back.
 					if (S_Light [0].activeInHierarchy && Once) {
 						Once = false;
 						if (fifty_Minus != null) {
 						}
-					} else if (col.GetComponent<Collider> ().gameObject.tag == "Player") {
+					} else if (col.gameObject.tag == "Player") {
 						if (S_Light [0].activeInHierarchy && Once) {
 							Once = false;
 						}
