@@ -145,9 +145,8 @@ public class Gmae_Palye : MonoBehaviour {
 		// Level_is is used directly as the index, so Levels_[0] is never turned on. A value of 0
 		// or above 10 leaves no level active.
 		Levels_false_All ();
-		int COLORS = PlayerPrefs.GetInt("Level_is");
 
-		switch (COLORS)
+		switch (PlayerPrefs.GetInt("Level_is"))
 		{
 		case 1:
 			Levels_[1].SetActive (true);
@@ -198,8 +197,7 @@ public class Gmae_Palye : MonoBehaviour {
 	{
 		Racing_Levels_false_All ();
 		// A value of 0 means no racing level. Only 1 to 5 map to Racing_Levels_ entries.
-		int COLORS = PlayerPrefs.GetInt("Rac_Level_is");
-		switch (COLORS)
+		switch (PlayerPrefs.GetInt("Rac_Level_is"))
 		{
 		case 1:
 			Racing_Levels_[1].SetActive (true);
