@@ -33,14 +33,12 @@ public class touchCamera : MonoBehaviour
     // Use this for initialization
     public virtual void Start()
     {
-        TouchArea = new Rect(Screen.width * 0, Screen.height * 0, Screen.width, Screen.height);
+        TouchArea = new Rect(0, 0, Screen.width, Screen.height);
         calibrateAccelerometer();
-        Vector3 angles = transform.eulerAngles;
-        // Chained assignment: angles.y becomes 180, then x copies it, so yaw always starts at 180.
-        // angles is a struct copy, so the transform is not changed.
-        x = angles.y = 180;
+        // Yaw always starts at 180.
+        x = 180;
         // Pitch comes from the transform and replaces the field initializer.
-        y = angles.x;
+        y = transform.eulerAngles.x;
 
         distanceCurrent = distanceInitial;
         if(GetComponent<Rigidbody>())
@@ -66,13 +64,13 @@ public class touchCamera : MonoBehaviour
                 case TouchPhase.Moved:	//when the first touch moves
                     if (Mathf.Sign(touch.position.x - startPos.x) > 0)			//if moving right
                     {
-                        x = (x + ((touch.position.x - startPos.x) / (90)));
+                        x = x + (touch.position.x - startPos.x) / 90;
                         right = true;
                         left = false;
                     }
                     else if (Mathf.Sign(touch.position.x - startPos.x) < 0)	//if moving left
                     {
-                        x = (x + ((touch.position.x - startPos.x) / (90)));
+                        x = x + (touch.position.x - startPos.x) / 90;
                         left = true;
                         right = false;
                     }
@@ -81,13 +79,13 @@ public class touchCamera : MonoBehaviour
                     if (Mathf.Sign(touch.position.y - startPos.y) > 0)			//if moving up
                     {
                         // Subtracted, so dragging up lowers the pitch.
-                        y = ((float)y - ((touch.position.y - startPos.y) / (90)));
+                        y = y - (touch.position.y - startPos.y) / 90;
                         upperRight = true;
                         upperLeft = false;
                     }
                     else if (Mathf.Sign(touch.position.y - startPos.y) < 0)	//if moving down
                     {
-                        y = ((float)y - ((touch.position.y - startPos.y) / (90)));
+                        y = y - (touch.position.y - startPos.y) / 90;
                         upperLeft = true;
                         upperRight = false;
                     }
@@ -125,12 +123,12 @@ public class touchCamera : MonoBehaviour
 
                 // This is the current vector between the two touches, and the next line is the
                 // previous frame's.
-                Vector2 touchGap = touchZero.position - (touchOne.position);
-                Vector2 prevTouchGap = (touchZero.position - touchZero.deltaPosition) - ((touchOne.position - touchOne.deltaPosition));
+                Vector2 touchGap = touchZero.position - touchOne.position;
+                Vector2 prevTouchGap = (touchZero.position - touchZero.deltaPosition) - (touchOne.position - touchOne.deltaPosition);
 
                 // Spreading the fingers 100 px further apart moves the camera 1 unit closer,
                 // before the clamp to 10..15.
-                distanceCurrent -= (touchGap.magnitude - prevTouchGap.magnitude) / (100);
+                distanceCurrent -= (touchGap.magnitude - prevTouchGap.magnitude) / 100;
             }
 
             //clamp the distance between the max away and min distance
@@ -144,9 +142,9 @@ public class touchCamera : MonoBehaviour
             tempX = x + target_Temp.eulerAngles.y;
             // The fixed offset shifts the clamped y range -40..80 to a pitch of about
             // -20.25..99.75.
-            Quaternion rotation = Quaternion.Euler((y + 19.74528f), tempX, 0);
+            Quaternion rotation = Quaternion.Euler(y + 19.74528f, tempX, 0);
 
-            Vector3 position = rotation * new Vector3(0, 0, -distanceCurrent) + (target.position);
+            Vector3 position = rotation * new Vector3(0, 0, -distanceCurrent) + target.position;
 
             transform.rotation = rotation;
             transform.position = position;
@@ -173,7 +171,6 @@ public class touchCamera : MonoBehaviour
 
     public virtual Vector3 getAccelerometer(Vector3 accelerator)
     {
-        Vector3 accel = calibrationMatrix.MultiplyVector(accelerator);
-        return accel;
+        return calibrationMatrix.MultiplyVector(accelerator);
     }
 }
