@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The faults mended in place: each test fails without its mend.</summary>
+/// <summary>Faults fixed in the scripts: each test fails if its fault comes back.</summary>
 public class FaultTests
 {
 	[Fact]

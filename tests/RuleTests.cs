@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules the jobs rest on, one test a path.</summary>
+/// <summary>The rules the game rests on, one test for each path through them.</summary>
 public class RuleTests
 {
 	// 200 steps in the stop, then the one that acts with the clock at that time.

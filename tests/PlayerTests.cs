@@ -3,11 +3,11 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-/// <summary>One test a job of shared/jobs.md, driven through the host's commands.</summary>
-public class JobTests
+/// <summary>Each part of the game, played through the host's commands as a player would.</summary>
+public class PlayerTests
 {
 	[Fact]
-	public void Job01_MainMenu_ShowsCash_SwitchesPanels_EscapeAndLeaves ()
+	public void MainMenu_ShowsCash_SwitchesPanels_EscapeAndLeaves ()
 	{
 		var host = Play.Start ();
 		Assert.Equal ("1000", Play.Text ("Cash_Is"));
@@ -36,7 +36,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job02_Links_OpenTheirPages_AndShareSendsTheGame ()
+	public void Links_OpenTheirPages_AndShareSendsTheGame ()
 	{
 		string said = Play.Start ().Said ("click Rate_Us", "click Like_us", "click Try_It", "click Super", "click havi_trafic", "click Riksha", "click Share_It");
 		Assert.Equal (6, said.Split ('\n').Count (l => l.StartsWith ("OpenURL: https://")));
@@ -46,7 +46,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job03_RewardedVideo_PaysOnlyWhenWatched_AndNoAdShowsTheNotice ()
+	public void RewardedVideo_PaysOnlyWhenWatched_AndNoAdShowsTheNotice ()
 	{
 		var host = Play.Start ();
 		host.Do ("click Cash_Free");
@@ -75,7 +75,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_Purchases_GrantNothingUnpaid_AndTheirProductWhenPaid ()
+	public void Purchases_GrantNothingUnpaid_AndTheirProductWhenPaid ()
 	{
 		var host = Play.Start ();
 		host.Do ("click Cahs_99", "click Cahs_1_99", "click Cahs_299", "click Remove_Ads", "click Play", "click Level_Creer_Unlock", "click Level_Rac_Unlock");
@@ -101,7 +101,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job05_LevelSelection_LocksFromProgress_AndALevelLoadsTheGarage ()
+	public void LevelSelection_LocksFromProgress_AndALevelLoadsTheGarage ()
 	{
 		var host = Play.Start (("num_Of_Level_Comp", 3));
 		host.Do ("click Play");
@@ -127,7 +127,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job06_RaceSelection_ShowsRacesWithTheirLocks_AndARaceLoads ()
+	public void RaceSelection_ShowsRacesWithTheirLocks_AndARaceLoads ()
 	{
 		var host = Play.Start (("Racing_num_Of_Level_Comp", 2));
 		host.Do ("click Play", "click multi_Palyer");
@@ -141,7 +141,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job07_Garage_BrowsesBuses_BuysWithCash_AndLoadsTheLevel ()
+	public void Garage_BrowsesBuses_BuysWithCash_AndLoadsTheLevel ()
 	{
 		var host = Play.Start ();
 		host.Do ("click Store_Selection", "click Next_Right");
@@ -174,7 +174,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job08_GameStart_PlacesTheChosenBus_AndZeroesTheStats ()
+	public void GameStart_PlacesTheChosenBus_AndZeroesTheStats ()
 	{
 		var host = Play.Level (("Bus", 1), ("Level_is", 8), ("Pessagners", 5), ("Mistake", 2), ("Cash", 700));
 		Assert.True (Play.Shown ("Bus_1"));
@@ -196,7 +196,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job09_LevelLook_AndTraffic_FollowTheLevel ()
+	public void LevelLook_AndTraffic_FollowTheLevel ()
 	{
 		Play.Level (("Level_is", 5));
 		Assert.Equal ("could", RenderSettings.skybox.name);
@@ -210,7 +210,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job10_Countdown_ShowsSeconds_AndFailsTheLevelAtZero ()
+	public void Countdown_ShowsSeconds_AndFailsTheLevelAtZero ()
 	{
 		var host = Play.Level (("Level_is", 1));
 		Assert.Equal ("60 s", Play.Text ("Time_Is"));
@@ -224,7 +224,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job11_Fuel_PetrolRefillsForCash_AndEmptyFuelStopsTheBus ()
+	public void Fuel_PetrolRefillsForCash_AndEmptyFuelStopsTheBus ()
 	{
 		var host = Play.Level (("Level_is", 1));
 		var fuel = Play.Get<Fule_Bar> ();
@@ -243,7 +243,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job12_BusRoute_PicksUp_DropsOff_AndCompletesTheLevel ()
+	public void BusRoute_PicksUp_DropsOff_AndCompletesTheLevel ()
 	{
 		var host = Play.Level (("Level_is", 4));
 		host.Do ("stay Player L1_stop2 201", "exit Player L1_stop2");
@@ -277,7 +277,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job13_AmbulanceRoute_PicksUpAtTheAccident_AndCompletesAtTheHospital ()
+	public void AmbulanceRoute_PicksUpAtTheAccident_AndCompletesAtTheHospital ()
 	{
 		var host = Play.Level (("Level_is", 2));
 		var ambulance = Play.Get<Ambulance_Stop_Hit> ();
@@ -308,7 +308,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job14_Race_FinishAppears_PlayerFirstWins_RivalFirstLoses ()
+	public void Race_FinishAppears_PlayerFirstWins_RivalFirstLoses ()
 	{
 		var host = Play.Level (("Rac_Level_is", 1));
 		var rival = Play.Get<hoMove> ();
@@ -341,7 +341,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job15_TrafficLights_CycleRedYellowGreen_AndThePlayerRestartsRed ()
+	public void TrafficLights_CycleRedYellowGreen_AndThePlayerRestartsRed ()
 	{
 		var host = Play.Level (("Level_is", 1));
 		host.Do ("wait 1");
@@ -367,7 +367,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job16_AICars_LoopTheirWaypoints_AndStopNearThePlayer ()
+	public void AICars_LoopTheirWaypoints_AndStopNearThePlayer ()
 	{
 		var host = Play.Level (("Level_is", 4));
 		var car = Play.Get<AI_Cars> ().transform;
@@ -395,7 +395,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job17_Controls_SteeringModes_Doors_Gears_AndHorn ()
+	public void Controls_SteeringModes_Doors_Gears_AndHorn ()
 	{
 		var host = Play.Level (("Level_is", 1));
 		var car = RCCCarControllerV2.Rcc_car;
@@ -437,7 +437,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job18_Music_MenuMusicPlaysOnceAcrossMenus_AndGameMusicSwitches ()
+	public void Music_MenuMusicPlaysOnceAcrossMenus_AndGameMusicSwitches ()
 	{
 		var host = Play.Start (("BG_music", 1));
 		var music = GameObject.FindGameObjectWithTag ("Menu_sound").GetComponent<AudioSource> ();
@@ -459,7 +459,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job19_ScreenEffects_Fades_FreezeZone_AndTimedHidesAndShows ()
+	public void ScreenEffects_Fades_FreezeZone_AndTimedHidesAndShows ()
 	{
 		var host = Play.Level (("Level_is", 1));
 		var arrow = Play.Obj ("Arrow_Move").transform;
@@ -502,7 +502,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job20_OrbitCameras_DragTurns_PinchZoomsWithinLimits ()
+	public void OrbitCameras_DragTurns_PinchZoomsWithinLimits ()
 	{
 		var host = Play.Level (("Level_is", 1), ("Orbit_Touch", 1));
 		var camera = Play.Obj ("camera_0").transform;
@@ -528,7 +528,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job21_ParkingZones_FlagThePlayerWhileInside ()
+	public void ParkingZones_FlagThePlayerWhileInside ()
 	{
 		var host = Play.Level (("Level_is", 1));
 		host.Do ("stay Stop_Script Player 3", "stay Stop_Script2 Player 1");
